@@ -67,12 +67,12 @@ internal sealed class CryptoUtils
         BigNumber secondaryModulus = new BigNumber(CryptoUtils.SecondaryModulus, true);
         BigNumber secondaryParameter = new BigNumber(CryptoUtils.SecondaryParameter, true);
         BlockTransformer secondaryTransformer = new BlockTransformer(secondaryModulus, secondaryParameter);
-        value = secondaryTransformer.Generate();
+        value = secondaryTransformer.GenerateRandom();
         BigNumber primaryModulus = new BigNumber(CryptoUtils.PrimaryModulus, true);
         BigNumber primaryParameter = new BigNumber(CryptoUtils.PrimaryParameter, true);
         BlockTransformer primaryTransformer = new BlockTransformer(primaryModulus, primaryParameter);
         BigNumber primaryBase = new BigNumber(CryptoUtils.PrimaryBase, true);
-        result = primaryTransformer.Transform(primaryBase, value).ToByteArray(CryptoUtils.PrimaryModulus.Length);
+        result = primaryTransformer.ModularExponent(primaryBase, value).ToBytesBigEndian(CryptoUtils.PrimaryModulus.Length);
         return result;
     }
 
@@ -89,8 +89,8 @@ internal sealed class CryptoUtils
         // keep the flag matched to how the peer's bytes were produced.
         BigNumber input = new BigNumber(data, false);
         SHA256 sha = new SHA256Managed();
-        BigNumber transformed = transformer.Transform(input, value);
-        byte[] result = sha.ComputeHash(transformed.ToByteArray(CryptoUtils.PrimaryModulus.Length));
+        BigNumber transformed = transformer.ModularExponent(input, value);
+        byte[] result = sha.ComputeHash(transformed.ToBytesBigEndian(CryptoUtils.PrimaryModulus.Length));
         return result;
     }
 

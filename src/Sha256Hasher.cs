@@ -140,48 +140,48 @@ internal sealed class Sha256Hasher : Sha256Padder
         {
             if (round == (uint)16)
             {
-                temp1 = this.AddWords(schedule[0], WordFunctions.dc(schedule[14]) + schedule[9], tables.Schedule[0]);
-                schedule[round] = this.AddWords(temp1, WordFunctions.db(schedule[1]), tables.Schedule[1]);
+                temp1 = this.AddWords(schedule[0], WordFunctions.SmallSigma1(schedule[14]) + schedule[9], tables.Schedule[0]);
+                schedule[round] = this.AddWords(temp1, WordFunctions.SmallSigma0(schedule[1]), tables.Schedule[1]);
             }
             else if (round == (uint)17)
             {
-                temp1 = this.AddWords(schedule[1], WordFunctions.dc(schedule[15]) + schedule[10], tables.Schedule[2]);
-                schedule[round] = this.AddWords(temp1, WordFunctions.db(schedule[round - 15]), tables.Schedule[3]);
+                temp1 = this.AddWords(schedule[1], WordFunctions.SmallSigma1(schedule[15]) + schedule[10], tables.Schedule[2]);
+                schedule[round] = this.AddWords(temp1, WordFunctions.SmallSigma0(schedule[round - 15]), tables.Schedule[3]);
             }
             else if (round == (uint)18 || round == (uint)20 || round == (uint)22)
             {
-                temp1 = this.AddWords(WordFunctions.dc(schedule[round - 2]), schedule[round - 7], tables.Schedule[31]);
+                temp1 = this.AddWords(WordFunctions.SmallSigma1(schedule[round - 2]), schedule[round - 7], tables.Schedule[31]);
                 temp2 = this.AddWords(temp1, schedule[round - 16], tables.Schedule[4]);
-                schedule[round] = this.AddWords(temp2, WordFunctions.db(schedule[round - 15]), tables.Schedule[5]);
+                schedule[round] = this.AddWords(temp2, WordFunctions.SmallSigma0(schedule[round - 15]), tables.Schedule[5]);
             }
             else if (round == (uint)19 || round == (uint)21)
             {
-                temp1 = this.AddWords(WordFunctions.dc(schedule[round - 2]), schedule[round - 7], tables.Schedule[31]);
+                temp1 = this.AddWords(WordFunctions.SmallSigma1(schedule[round - 2]), schedule[round - 7], tables.Schedule[31]);
                 temp2 = this.AddWords(temp1, schedule[round - 16], tables.Schedule[8]);
-                schedule[round] = this.AddWords(temp2, WordFunctions.db(schedule[round - 15]), tables.Schedule[6]);
+                schedule[round] = this.AddWords(temp2, WordFunctions.SmallSigma0(schedule[round - 15]), tables.Schedule[6]);
             }
             else if (round == (uint)23)
             {
-                temp1 = this.AddWords(WordFunctions.dc(schedule[round - 2]), WordFunctions.db(schedule[round - 15]), tables.Schedule[31]);
+                temp1 = this.AddWords(WordFunctions.SmallSigma1(schedule[round - 2]), WordFunctions.SmallSigma0(schedule[round - 15]), tables.Schedule[31]);
                 temp2 = this.AddWords(temp1, schedule[round - 7], tables.Schedule[4]);
                 schedule[round] = this.AddWords(temp2, schedule[round - 16], tables.Schedule[7]);
             }
             else if (round >= (uint)24 && round <= (uint)30)
             {
-                temp1 = this.AddWords(WordFunctions.dc(schedule[round - 2]), WordFunctions.db(schedule[round - 15]), tables.Schedule[31]);
+                temp1 = this.AddWords(WordFunctions.SmallSigma1(schedule[round - 2]), WordFunctions.SmallSigma0(schedule[round - 15]), tables.Schedule[31]);
                 temp2 = this.AddWords(schedule[round - 7], schedule[round - 16], tables.Schedule[9]);
                 schedule[round] = this.AddWords(temp2, temp1, tables.Schedule[12]);
             }
             else if (round != (uint)31)
             {
-                temp1 = this.AddWords(WordFunctions.dc(schedule[round - 2]), schedule[round - 7], tables.Schedule[10]);
-                temp2 = this.AddWords(WordFunctions.db(schedule[round - 15]), schedule[round - 16], tables.Schedule[33]);
+                temp1 = this.AddWords(WordFunctions.SmallSigma1(schedule[round - 2]), schedule[round - 7], tables.Schedule[10]);
+                temp2 = this.AddWords(WordFunctions.SmallSigma0(schedule[round - 15]), schedule[round - 16], tables.Schedule[33]);
                 schedule[round] = this.AddWords(temp2, temp1, tables.Schedule[12]);
             }
             else
             {
-                temp1 = this.AddWords(WordFunctions.dc(schedule[round - 2]), schedule[round - 7], tables.Schedule[10]);
-                temp2 = this.AddWords(WordFunctions.db(schedule[round - 15]), schedule[round - 16], tables.Schedule[32]);
+                temp1 = this.AddWords(WordFunctions.SmallSigma1(schedule[round - 2]), schedule[round - 7], tables.Schedule[10]);
+                temp2 = this.AddWords(WordFunctions.SmallSigma0(schedule[round - 15]), schedule[round - 16], tables.Schedule[32]);
                 schedule[round] = this.AddWords(temp2, temp1, tables.Schedule[12]);
             }
         }
@@ -214,14 +214,14 @@ internal sealed class Sha256Hasher : Sha256Padder
             {
                 // Round 0 adds with plain + and gets its added word from Words[24], the same
                 // source as later rounds. Only the later rounds route additions through tables.
-                temp1 = stateH + WordFunctions.da(stateE) + WordFunctions.cz(stateE, stateF, stateG) + tables.Words[(uint)24 + round];
+                temp1 = stateH + WordFunctions.BigSigma1(stateE) + WordFunctions.Choose(stateE, stateF, stateG) + tables.Words[(uint)24 + round];
                 roundSum = this.AddWords(schedule[round], temp1, tables.Schedule[13]);
             }
             else if (round == (uint)1)
             {
                 temp1 = stateH + tables.Words[(uint)24 + round];
                 choice = this.MixBits(stateE, stateF, stateG, tables.Blocks[0]);
-                temp2 = this.AddWords(WordFunctions.da(stateE), choice, tables.Schedule[14]);
+                temp2 = this.AddWords(WordFunctions.BigSigma1(stateE), choice, tables.Schedule[14]);
                 temp3 = this.AddWords(temp2, temp1, tables.Schedule[17]);
                 roundSum = this.AddWords(temp3, schedule[round], tables.Schedule[36]);
             }
@@ -229,7 +229,7 @@ internal sealed class Sha256Hasher : Sha256Padder
             {
                 temp1 = stateH + tables.Words[(uint)24 + round];
                 choice = this.MixBits(stateE, stateF, stateG, tables.Blocks[1]);
-                temp2 = this.AddWords(WordFunctions.da(stateE), choice, tables.Schedule[15]);
+                temp2 = this.AddWords(WordFunctions.BigSigma1(stateE), choice, tables.Schedule[15]);
                 temp3 = this.AddWords(temp2, temp1, tables.Schedule[17]);
                 roundSum = this.AddWords(temp3, schedule[round], tables.Schedule[21]);
             }
@@ -237,14 +237,14 @@ internal sealed class Sha256Hasher : Sha256Padder
             {
                 temp1 = stateH + tables.Words[(uint)24 + round];
                 choice = this.MixBits(stateE, stateF, stateG, tables.Blocks[2]);
-                temp2 = this.AddWords(WordFunctions.da(stateE), choice, tables.Schedule[16]);
+                temp2 = this.AddWords(WordFunctions.BigSigma1(stateE), choice, tables.Schedule[16]);
                 temp3 = this.AddWords(temp2, temp1, tables.Schedule[17]);
                 roundSum = this.AddWords(temp3, schedule[round], tables.Schedule[36]);
             }
             else if (round >= (uint)4 && round <= (uint)7 || round >= (uint)16 && round <= (uint)63)
             {
                 choice = this.MixBits(stateE, stateF, stateG, tables.Blocks[2]);
-                temp1 = this.AddWords(WordFunctions.da(stateE), choice, tables.Schedule[16]);
+                temp1 = this.AddWords(WordFunctions.BigSigma1(stateE), choice, tables.Schedule[16]);
                 temp2 = this.AddWords(temp1, tables.Words[(uint)24 + round], tables.Schedule[17]);
                 temp3 = this.AddWords(temp2, stateH, tables.Schedule[18]);
                 if (round % 2 == 0 || round >= 16)
@@ -260,7 +260,7 @@ internal sealed class Sha256Hasher : Sha256Padder
             {
                 temp1 = tables.Words[(uint)24 + round] + schedule[round];
                 choice = this.MixBits(stateE, stateF, stateG, tables.Blocks[2]);
-                temp2 = this.AddWords(WordFunctions.da(stateE), choice, tables.Schedule[16]);
+                temp2 = this.AddWords(WordFunctions.BigSigma1(stateE), choice, tables.Schedule[16]);
                 temp3 = this.AddWords(temp2, temp1, tables.Schedule[17]);
                 roundSum = this.AddWords(temp3, stateH, tables.Schedule[20]);
             }
@@ -270,22 +270,22 @@ internal sealed class Sha256Hasher : Sha256Padder
             uint previousE = stateE;
             if (round == (uint)0)
             {
-                upperSum = WordFunctions.cz(stateA) + WordFunctions.da(stateA, stateB, stateC);
+                upperSum = WordFunctions.BigSigma0(stateA) + WordFunctions.Majority(stateA, stateB, stateC);
             }
             else if (round == (uint)1)
             {
                 majority = this.MixBits(stateA, stateB, stateC, tables.Blocks[3]);
-                upperSum = this.AddWords(WordFunctions.cz(stateA), majority, tables.Schedule[22]);
+                upperSum = this.AddWords(WordFunctions.BigSigma0(stateA), majority, tables.Schedule[22]);
             }
             else if (round == (uint)2)
             {
                 majority = this.MixBits(stateA, stateB, stateC, tables.Blocks[4]);
-                upperSum = this.AddWords(WordFunctions.cz(stateA), majority, tables.Schedule[23]);
+                upperSum = this.AddWords(WordFunctions.BigSigma0(stateA), majority, tables.Schedule[23]);
             }
             else
             {
                 majority = this.MixBits(stateA, stateB, stateC, tables.Blocks[5]);
-                upperSum = this.AddWords(WordFunctions.cz(stateA), majority, tables.Schedule[24]);
+                upperSum = this.AddWords(WordFunctions.BigSigma0(stateA), majority, tables.Schedule[24]);
             }
             if (round <= (uint)3)
             {
@@ -375,7 +375,7 @@ internal sealed class Sha256Hasher : Sha256Padder
             }
             for (uint i = (uint)16; i < (uint)64; i += (uint)1)
             {
-                schedule[i] = WordFunctions.dc(schedule[i - 2]) + schedule[i - 7] + WordFunctions.db(schedule[i - 15]) + schedule[i - 16];
+                schedule[i] = WordFunctions.SmallSigma1(schedule[i - 2]) + schedule[i - 7] + WordFunctions.SmallSigma0(schedule[i - 15]) + schedule[i - 16];
             }
             uint stateA = hash[0];
             uint stateB = hash[1];
@@ -387,10 +387,9 @@ internal sealed class Sha256Hasher : Sha256Padder
             uint stateH = hash[7];
             for (uint i = (uint)0; i < (uint)64; i += (uint)1)
             {
-                // Standard compression round with wrapping uint addition. cz and da take one or
-                // three arguments here, and each overload fills a different role.
-                uint temp1 = stateH + WordFunctions.da(stateE) + WordFunctions.cz(stateE, stateF, stateG) + Sha256Hasher.roundConstants[i] + schedule[i];
-                uint temp2 = WordFunctions.cz(stateA) + WordFunctions.da(stateA, stateB, stateC);
+                // Standard compression round with wrapping uint addition.
+                uint temp1 = stateH + WordFunctions.BigSigma1(stateE) + WordFunctions.Choose(stateE, stateF, stateG) + Sha256Hasher.roundConstants[i] + schedule[i];
+                uint temp2 = WordFunctions.BigSigma0(stateA) + WordFunctions.Majority(stateA, stateB, stateC);
                 stateH = stateG;
                 stateG = stateF;
                 stateF = stateE;

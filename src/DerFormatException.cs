@@ -1,0 +1,6 @@
+/// <summary>
+/// Thrown by DerReader on malformed DER input.
+/// </summary>
+internal sealed class DerFormatException : System.FormatException
+{
+}
