@@ -1,0 +1,28 @@
+namespace SHA256HMACObf {
+    /// <summary>
+    /// One lookup table of the set: 16 rows of four uint values, read as addition[row][col].
+    /// </summary>
+    public class Addition22_NCUSTTOK1 {
+        static Addition22_NCUSTTOK1() {
+            Addition22_NCUSTTOK1.addition = new uint[16][];
+            Addition22_NCUSTTOK1.addition[0] = new uint[] { 19075636U, 591737942U, 305406789U, 878069095U };
+            Addition22_NCUSTTOK1.addition[1] = new uint[] { 19075636U, 591737942U, 305406789U, 878069095U };
+            Addition22_NCUSTTOK1.addition[2] = new uint[] { 587281426U, 1159943732U, 873612579U, 1446274885U };
+            Addition22_NCUSTTOK1.addition[3] = new uint[] { 591737942U, 19075636U, 878069095U, 305406789U };
+            Addition22_NCUSTTOK1.addition[4] = new uint[] { 587281426U, 1159943732U, 873612579U, 1446274885U };
+            Addition22_NCUSTTOK1.addition[5] = new uint[] { 844383077U, 271720771U, 1130714230U, 558051924U };
+            Addition22_NCUSTTOK1.addition[6] = new uint[] { 1130705492U, 558043186U, 1417036645U, 844374339U };
+            Addition22_NCUSTTOK1.addition[7] = new uint[] { 878060357U, 305398051U, 1164391510U, 591729204U };
+            Addition22_NCUSTTOK1.addition[8] = new uint[] { 1159943732U, 587281426U, 1446274885U, 873612579U };
+            Addition22_NCUSTTOK1.addition[9] = new uint[] { 1130705492U, 558043186U, 1417036645U, 844374339U };
+            Addition22_NCUSTTOK1.addition[10] = new uint[] { 839926561U, 1412588867U, 1126257714U, 1698920020U };
+            Addition22_NCUSTTOK1.addition[11] = new uint[] { 1159943732U, 587281426U, 1446274885U, 873612579U };
+            Addition22_NCUSTTOK1.addition[12] = new uint[] { 873603841U, 1446266147U, 1159934994U, 1732597300U };
+            Addition22_NCUSTTOK1.addition[13] = new uint[] { 1412588867U, 839926561U, 1698920020U, 1126257714U };
+            Addition22_NCUSTTOK1.addition[14] = new uint[] { 1412588867U, 839926561U, 1698920020U, 1126257714U };
+            Addition22_NCUSTTOK1.addition[15] = new uint[] { 591737942U, 19075636U, 878069095U, 305406789U };
+        }
+
+        public static uint[][] addition;
+    }
+}
