@@ -253,7 +253,8 @@ struct BlockTransformer
         product.Truncate(valueLen + 1);
 
         BigNumber result;
-        // If low is below product, the difference is taken the other way round.
+        // If low is below product, the difference wrapped around b^(k+1): the result is then
+        // b^(k+1) - (product - low).
         var flag = low.SubtractIfGreaterOrEqual(product);
         if (flag)
         {
@@ -262,7 +263,10 @@ struct BlockTransformer
         else
         {
             product.SubtractIfGreaterOrEqual(low);
-            result = product.Duplicate();
+            uint[] wrap = new uint[valueLen + 2];
+            wrap[valueLen + 1] = 1;
+            result = new BigNumber(wrap);
+            result.SubtractIfGreaterOrEqual(product);
         }
         bool flag2 = true;
         // Repeated subtraction brings the result below _key.
