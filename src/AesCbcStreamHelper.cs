@@ -21,6 +21,10 @@ using System.IO;
 		private System.Security.Cryptography.Aes _aes;
 		private KeySchedule _keySchedule;
 
+		private System.Security.Cryptography.ICryptoTransform _encryptor;
+		private System.Collections.ArrayList _written = new System.Collections.ArrayList();
+		private long _position;
+
 		/// <summary>
 		/// Constructor initializes the member properties.
 		/// </summary>
@@ -40,6 +44,86 @@ using System.IO;
 				_aes.Mode = System.Security.Cryptography.CipherMode.CBC;
 				_aes.Padding = System.Security.Cryptography.PaddingMode.None;
 				_aes.IV = DefaultIv;
+				_encryptor = _aes.CreateEncryptor();
 			}
+		}
+
+		public long Length {
+			get { return _position; }
+		}
+
+		/// <summary>
+		/// The clear bytes written so far; the stream cannot seek.
+		/// </summary>
+		public long Position {
+			get { return _position; }
+			set { throw new System.NotSupportedException(); }
+		}
+
+		public int ReadTimeout {
+			get { return _input.ReadTimeout; }
+			set { _input.ReadTimeout = value; }
+		}
+
+		public int WriteTimeout {
+			get { return _input.WriteTimeout; }
+			set { _input.WriteTimeout = value; }
+		}
+
+		/// <summary>
+		/// With AES, bytes short of a whole block wait in _block until more come or Close pads them.
+		/// </summary>
+		public void Write(byte[] buffer, int offset, int count) {
+			_position += count;
+			if (!_decrypt) {
+				WriteEncoded(buffer, offset, count);
+				return;
+			}
+			while (count > 0) {
+				int taken = System.Math.Min(count, _block.Length - _pendingCount);
+				System.Buffer.BlockCopy(buffer, offset, _block, _pendingCount, taken);
+				_pendingCount += taken;
+				offset += taken;
+				count -= taken;
+				if (_pendingCount == _block.Length) {
+					EncryptBlock(_block);
+					_pendingCount = 0;
+				}
+			}
+		}
+
+		public void Flush() {
+			_input.Flush();
+		}
+
+		/// <summary>
+		/// Pads and writes the last block, then the HMAC of all the bytes written before it, and
+		/// closes the wrapped stream.
+		/// </summary>
+		public void Close() {
+			if (_decrypt) {
+				System.Collections.ArrayList last = new System.Collections.ArrayList();
+				AesHelper.AppendBytes(ref last, false, _block, 0, _pendingCount);
+				AesHelper.AddPadding(ref last);
+				EncryptBlock((byte[])last.ToArray(typeof(byte)));
+			}
+			if (_verifyHash) {
+				byte[] hash = _keySchedule.ComputeHash((byte[])_written.ToArray(typeof(byte)));
+				_input.Write(hash, 0, hash.Length);
+			}
+			_input.Close();
+		}
+
+		private void EncryptBlock(byte[] block) {
+			byte[] encrypted = new byte[block.Length];
+			_encryptor.TransformBlock(block, 0, block.Length, encrypted, 0);
+			WriteEncoded(encrypted, 0, encrypted.Length);
+		}
+
+		private void WriteEncoded(byte[] buffer, int offset, int count) {
+			if (_verifyHash) {
+				AesHelper.AppendBytes(ref _written, false, buffer, offset, count);
+			}
+			_input.Write(buffer, offset, count);
 		}
 	}
