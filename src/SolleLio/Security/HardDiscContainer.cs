@@ -363,7 +363,7 @@ namespace SolleLio.Security
 		private string GetConfigFolderForApp()
 		{
 			string configFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-			configFolder += "\\Ellemex_SolleLio2Security\\";
+			configFolder = Path.Combine(configFolder, "Ellemex_SolleLio2Security") + Path.DirectorySeparatorChar;
 			// Creates the folder on every call so a first save never fails for a missing
 			// directory.
 			Directory.CreateDirectory(configFolder);
