@@ -17,7 +17,7 @@ namespace Security.Tests
 			ISecurityProviderForCentralAuthority provider = new SecurityProviderFactory("certificate-device").CreateSecurityProviderForCentralAuthority();
 			// The embedded root is self-signed, so it passes as a server certificate of its own.
 			byte[] encoded = (byte[])typeof(CertificateVerifier).GetField("encodedCertificate", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-			X509Certificate2 root = new X509Certificate2(CertificateVerifier.XorFold(encoded));
+			X509Certificate2 root = X509CertificateLoader.LoadCertificate(CertificateVerifier.XorFold(encoded));
 			string name = root.GetNameInfo(X509NameType.DnsName, false);
 			DateTime inside = root.NotBefore.AddDays(1);
 			Assert.Equal(ServerCertificateValidity.Valid, provider.CheckServerCertificate(root, name, inside));
@@ -64,7 +64,7 @@ namespace Security.Tests
 		public void ClientCertificateNamesTheDeviceAndHoldsItsKey()
 		{
 			XElement xml = XElement.Parse(new SecurityProviderFactory("client-device").CreateSecurityProviderForCentralAuthority().ClientCertificate);
-			X509Certificate2 certificate = new X509Certificate2(Convert.FromBase64String((string)xml.Element("Certificate")));
+			X509Certificate2 certificate = X509CertificateLoader.LoadCertificate(Convert.FromBase64String((string)xml.Element("Certificate")));
 			Assert.Equal("client-device", certificate.GetNameInfo(X509NameType.SimpleName, false));
 			using (RSA key = RSA.Create())
 			{
