@@ -11,7 +11,7 @@ using System.Linq;
 			uint[] digits = new uint[] { value };
 
 			if (0 == value) {
-				_digits = null;
+				_digits = new uint[0];
 			}
 			else {
 				_digits = digits;
@@ -63,7 +63,7 @@ using System.Linq;
 
 			int index = length;
 			for (int position = 0; position < bytes.Length; position++) {
-				if (0 == (position % 4)) {
+				if ((0 == position) || (0 == ((bytes.Length - position) % 4))) {
 					_digits[--index] = bytes[position];
 				}
 				else {

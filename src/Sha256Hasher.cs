@@ -353,7 +353,7 @@ internal sealed class Sha256Hasher : Sha256Padder
             throw new System.ArgumentException();
         }
         byte[] digest = new byte[(int)Sha256Hasher.DigestLength];
-        uint paddedLength = GetPaddedLength(message);
+        uint paddedLength = GetPaddedLength(length);
         byte[] padded = PadMessage(message, length, state.ByteCount);
         uint offset = (uint)0;
         uint[] schedule = new uint[64];

@@ -1,22 +1,22 @@
 internal class Sha256Padder
 {
-    public uint GetPaddedLength(byte[] message)
+    public uint GetPaddedLength(uint length)
     {
         // Bits needed = message bits + one marker bit + 64 length bits, rounded up to 512-bit
         // blocks. 55 bytes give 505 bits, so 64 bytes. 56 bytes give 513 bits, so 128 bytes.
-        double blocks = (message.GetLength(0) * 8 + 1 + 64) / 512.0;
+        double blocks = (length * 8 + 1 + 64) / 512.0;
         uint paddedLength = (uint)(System.Math.Ceiling(blocks) * 64);
         return paddedLength;
     }
     /// <summary>
-    /// The padded size comes from the whole array, not from length. count adds that many earlier
+    /// The padded size comes from length, not from the whole array. count adds that many earlier
     /// 64-byte blocks to the encoded bit length.
     /// </summary>
     public byte[] PadMessage(byte[] message, uint length, uint count)
     {
         if (message.GetLength(0) < length)
             throw new System.ArgumentException();
-        uint paddedLength = GetPaddedLength(message);
+        uint paddedLength = GetPaddedLength(length);
         byte[] padded = new byte[paddedLength];
         uint bitLength = length * 8;
         uint zeroBits = paddedLength * 8 - 64 - 1 - bitLength;

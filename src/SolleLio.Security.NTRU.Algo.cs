@@ -195,6 +195,7 @@ struct BlockTransformer
             RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
             byte[] bytes = new byte[8 * radix];
             rng.GetBytes(bytes);
+            rng.Dispose();
             BigNumber random = new BigNumber(bytes, true);
             result = Reduce(random);
         }

@@ -19,6 +19,11 @@ namespace Security.Tests
 				random.NextBytes(message);
 				Assert.Equal(HMACSHA256.HashData(key, message), schedule.ComputeHash(message));
 			}
+			// Hashing the first bytes of a longer array gives the hash of those bytes alone.
+			Sha256Hasher hasher = new Sha256Hasher();
+			Sha256State state = new Sha256State();
+			hasher.ProcessBlock(KeyTables.EncodeKey(key), 0x36, new CryptoTables().GetTableByName(StringDecoder.acu(-696396423)), state);
+			Assert.Equal(hasher.ComputeHash(state, new byte[10], 10), hasher.ComputeHash(state, new byte[100], 10));
 		}
 
 		[Fact]

@@ -39,6 +39,9 @@ namespace Security.Tests
 				wrapped = wrapped / modulus * modulus + modulus - 1;
 				Assert.Equal(modulus - 1, ToBigInteger(transformer.Reduce(ToBigNumber(wrapped))));
 			}
+			// A big-endian array whose length is not a multiple of four.
+			byte[] bigEndian = { 1, 2, 3, 4, 5 };
+			Assert.Equal(new BigInteger(bigEndian, true, true), ToBigInteger(new BigNumber(bigEndian, false)));
 		}
 
 		[Fact]
@@ -48,6 +51,8 @@ namespace Security.Tests
 			Assert.Throws<ModuloArithmeticException>(() => new BlockTransformer(new BigNumber(new byte[4]), new BigNumber(new byte[4])).Reduce(ToBigNumber(modulus)));
 			Assert.Throws<ModuloArithmeticException>(() => Transformer(modulus).Reduce(ToBigNumber(BigInteger.One << 128)));
 			Assert.Throws<PositiveBigIntegerException>(() => ToBigNumber(modulus).ToBytesLittleEndian(-1));
+			// A key with no digits gives zero.
+			Assert.True(new BlockTransformer(new BigNumber(0u), new BigNumber(0u)).GenerateRandom().IsZero());
 		}
 
 		private static BlockTransformer Transformer(BigInteger modulus)

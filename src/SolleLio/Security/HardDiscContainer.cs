@@ -288,6 +288,7 @@ namespace SolleLio.Security
 				}
 				catch
 				{
+					bRet = false;
 				}
 				finally
 				{
