@@ -1,9 +1,9 @@
 using System.IO;
 
 	internal sealed class AesCbcStreamHelper {
-		private Stream _input;
-		private bool _decrypt;
-		private bool _verifyHash;
+		private Stream _output;
+		private bool _encrypt;
+		private bool _authenticate;
 
 		private byte[] _pending;
 		private int _pendingOffset;
@@ -28,16 +28,16 @@ using System.IO;
 		/// <summary>
 		/// Constructor initializes the member properties.
 		/// </summary>
-		public AesCbcStreamHelper(Stream input, bool decrypt, bool verifyHash, byte[] hashKey, byte[] aesKey) {
-			_input = input;
-			_decrypt = decrypt;
-			_verifyHash = verifyHash;
+		public AesCbcStreamHelper(Stream output, bool encrypt, bool authenticate, byte[] hashKey, byte[] aesKey) {
+			_output = output;
+			_encrypt = encrypt;
+			_authenticate = authenticate;
 
 			_block = new byte[0x10];
-			if (_verifyHash){
+			if (_authenticate){
 				_keySchedule = new KeySchedule(hashKey);
 			}
-			if (_decrypt) {
+			if (_encrypt) {
 				_aes = new System.Security.Cryptography.AesCryptoServiceProvider();
 				_aes.Key = aesKey;
 				_aes.BlockSize = 0x80;
@@ -61,13 +61,13 @@ using System.IO;
 		}
 
 		public int ReadTimeout {
-			get { return _input.ReadTimeout; }
-			set { _input.ReadTimeout = value; }
+			get { return _output.ReadTimeout; }
+			set { _output.ReadTimeout = value; }
 		}
 
 		public int WriteTimeout {
-			get { return _input.WriteTimeout; }
-			set { _input.WriteTimeout = value; }
+			get { return _output.WriteTimeout; }
+			set { _output.WriteTimeout = value; }
 		}
 
 		/// <summary>
@@ -75,7 +75,7 @@ using System.IO;
 		/// </summary>
 		public void Write(byte[] buffer, int offset, int count) {
 			_position += count;
-			if (!_decrypt) {
+			if (!_encrypt) {
 				WriteEncoded(buffer, offset, count);
 				return;
 			}
@@ -93,7 +93,7 @@ using System.IO;
 		}
 
 		public void Flush() {
-			_input.Flush();
+			_output.Flush();
 		}
 
 		/// <summary>
@@ -101,17 +101,17 @@ using System.IO;
 		/// closes the wrapped stream.
 		/// </summary>
 		public void Close() {
-			if (_decrypt) {
+			if (_encrypt) {
 				System.Collections.ArrayList last = new System.Collections.ArrayList();
 				AesHelper.AppendBytes(ref last, false, _block, 0, _pendingCount);
 				AesHelper.AddPadding(ref last);
 				EncryptBlock((byte[])last.ToArray(typeof(byte)));
 			}
-			if (_verifyHash) {
+			if (_authenticate) {
 				byte[] hash = _keySchedule.ComputeHash((byte[])_written.ToArray(typeof(byte)));
-				_input.Write(hash, 0, hash.Length);
+				_output.Write(hash, 0, hash.Length);
 			}
-			_input.Close();
+			_output.Close();
 		}
 
 		private void EncryptBlock(byte[] block) {
@@ -121,9 +121,9 @@ using System.IO;
 		}
 
 		private void WriteEncoded(byte[] buffer, int offset, int count) {
-			if (_verifyHash) {
+			if (_authenticate) {
 				AesHelper.AppendBytes(ref _written, false, buffer, offset, count);
 			}
-			_input.Write(buffer, offset, count);
+			_output.Write(buffer, offset, count);
 		}
 	}

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-	[System.Reflection.DefaultMember("Item")]
 	internal struct BigNumber : ICloneable {
 		#region Fields
 		private uint[] _digits;

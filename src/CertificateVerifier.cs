@@ -144,15 +144,15 @@ internal static class CertificateVerifier
         try
         {
             DerReader cer = new DerReader(cert);
-            byte[] der, signCert;
+            byte[] der, signatureBytes;
             // der keeps the to-be-signed SEQUENCE with its own tag and length bytes, because the
             // signature covers those bytes exactly.
-            cer.ReadCertificateParts(out der, out signCert);
+            cer.ReadCertificateParts(out der, out signatureBytes);
             BigNumber n = new BigNumber(modulus, true);
             BigNumber e = new BigNumber(exponent, true);
-            BigNumber d = new BigNumber(reductionConstant, true);
-            BigNumber signature = new BigNumber(signCert, false);
-            BlockTransformer rsa = new BlockTransformer(n, d);
+            BigNumber reduction = new BigNumber(reductionConstant, true);
+            BigNumber signature = new BigNumber(signatureBytes, false);
+            BlockTransformer rsa = new BlockTransformer(n, reduction);
             // Raises the signature to the public exponent with the modulus and constant loaded
             // above.
             BigNumber sig = rsa.ModularExponent(signature, e);
@@ -163,7 +163,7 @@ internal static class CertificateVerifier
             DerReader hash = new DerReader(hashData);
             // The unpadded block must be a SEQUENCE holding an algorithm identifier and an OCTET
             // STRING. The digest is the OCTET STRING content.
-            byte[] hash256 = hash.ReadPublicKey();
+            byte[] hash256 = hash.ReadDigest();
             System.Security.Cryptography.SHA256 sha = new System.Security.Cryptography.SHA256Managed();
             byte[] derHash = sha.ComputeHash(der);
             // Lengths must match too, so a digest from another hash size fails here.

@@ -6,17 +6,17 @@ internal sealed class CryptoTables
     {
         hashStates = new HashState[1];
         hashStates[0] = new HashState();
-        uint[][][] tables = new uint[Sha256Hasher.ScratchSize][][];
+        uint[][][] tables = new uint[Sha256Hasher.TableCount][][];
         // Each slot gets 16 arrays of 4 words first. Slots 0-36 are then replaced, and any slots
         // past 36 keep these zeroed arrays.
-        for (uint index = 0; index < Sha256Hasher.ScratchSize; index++)
+        for (uint index = 0; index < Sha256Hasher.TableCount; index++)
         {
             tables[index] = new uint[16][];
             for (uint i = 0; i < 16; i++)
                 tables[index][i] = new uint[4];
         }
         // Array assignment shares the static tables by reference, so writes through the HashState
-        // change them for every user. ScratchSize must be at least 37, or these indices throw.
+        // change them for every user. TableCount must be at least 37, or these indices throw.
         tables[0] = SHA256HMACObf.Addition0_NCUSTTOK1.addition;
         tables[1] = SHA256HMACObf.Addition1_NCUSTTOK1.addition;
         tables[2] = SHA256HMACObf.Addition2_NCUSTTOK1.addition;
@@ -64,7 +64,7 @@ internal sealed class CryptoTables
     /// </summary>
     public HashState GetTableByName(string txt)
     {
-        if (txt == StringDecoder.acu(-696396423))
+        if (txt == StringDecoder.Decode(-696396423))
             return hashStates[0];
         throw new System.ArgumentException();
     }

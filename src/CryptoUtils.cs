@@ -21,7 +21,7 @@ internal sealed class CryptoUtils
     private static readonly byte[] SecondaryParameter;
 
     /// <summary>
-    /// The arrays are filled in here once; UnwrapBlock and ComputeDigest size their output by
+    /// The arrays are filled in here once; CreateAgreementValue and ComputeDigest size their output by
     /// PrimaryModulus.Length, so that length fixes the wire size of every agreement value.
     /// </summary>
     static CryptoUtils()
@@ -115,7 +115,7 @@ internal sealed class CryptoUtils
     /// Generates a fresh secret into value from the secondary parameters, then returns the primary
     /// base transformed by it, padded to the primary modulus length.
     /// </summary>
-    public static byte[] UnwrapBlock(ref BigNumber value)
+    public static byte[] CreateAgreementValue(ref BigNumber value)
     {
         byte[] result = null;
         // The ref argument is overwritten, so the caller keeps the secret for the later

@@ -36,7 +36,7 @@ internal sealed class DerReader
     /// <summary>
     /// Returns the raw INTEGER contents, including any leading 00 sign byte.
     /// </summary>
-    public void ReadTwoBlobs(out byte[] x, out byte[] y)
+    public void ReadIntegerPair(out byte[] x, out byte[] y)
     {
         ExpectTag(48);
         int len = ReadLength();
@@ -45,7 +45,7 @@ internal sealed class DerReader
         x = ReadInteger();
         y = ReadInteger();
     }
-    public byte[] ReadPublicKey()
+    public byte[] ReadDigest()
     {
         ExpectTag(48);
         int length = ReadLength();

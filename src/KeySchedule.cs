@@ -20,7 +20,7 @@ using System.Security.Cryptography;
 			_tables = new CryptoTables();
 			_initialized = false;
 			byte[] encodedKey = KeyTables.EncodeKey(key);
-			_state = _tables.GetTableByName(StringDecoder.acu(-696396423));
+			_state = _tables.GetTableByName(StringDecoder.Decode(-696396423));
 			_hasher = new Sha256Hasher();
 			_inner = new Sha256State();
 			_outer = new Sha256State();

@@ -1,6 +1,6 @@
 internal sealed class Sha256Hasher : Sha256Padder
 {
-    public static uint ScratchSize;
+    public static uint TableCount;
 
     public static uint InputLength;
 
@@ -16,7 +16,7 @@ internal sealed class Sha256Hasher : Sha256Padder
     {
         // The state sizes used by the code: a 32-byte input, a 32-byte digest, and 16 two-bit
         // pairs per 32-bit word.
-        Sha256Hasher.ScratchSize = (uint)37;
+        Sha256Hasher.TableCount = (uint)37;
         Sha256Hasher.InputLength = (uint)32;
         Sha256Hasher.DigestLength = (uint)32;
         Sha256Hasher.PairCount = (uint)16;

@@ -5,20 +5,20 @@ using System.Text;
 sealed class TransformWriteStream : System.IO.Stream
 {
     bool _disposed;
-    AesCbcStreamHelper _asr;
-    public TransformWriteStream(System.IO.Stream baseStream, bool encrypting, bool keepOpen, byte[] key, byte[] associatedData)
+    AesCbcStreamHelper _helper;
+    public TransformWriteStream(System.IO.Stream baseStream, bool encrypt, bool authenticate, byte[] hashKey, byte[] aesKey)
     {
         _disposed = false;
-        _asr = new AesCbcStreamHelper(baseStream, encrypting, keepOpen, key, associatedData);
+        _helper = new AesCbcStreamHelper(baseStream, encrypt, authenticate, hashKey, aesKey);
     }
     public override bool CanRead { get { return false; } }
     public override bool CanSeek { get { return false; } }
     public override bool CanTimeout { get { return false; } }
     public override bool CanWrite { get { return true; } }
-    public override long Length { get { return _asr.Length; } }
-    public override long Position { get { return _asr.Position; } set { _asr.Position = value; } }
-    public override int ReadTimeout { get { return _asr.ReadTimeout; } set { _asr.ReadTimeout = value; } }
-    public override int WriteTimeout { get { return _asr.WriteTimeout; } set { _asr.WriteTimeout = value; } }
+    public override long Length { get { return _helper.Length; } }
+    public override long Position { get { return _helper.Position; } set { _helper.Position = value; } }
+    public override int ReadTimeout { get { return _helper.ReadTimeout; } set { _helper.ReadTimeout = value; } }
+    public override int WriteTimeout { get { return _helper.WriteTimeout; } set { _helper.WriteTimeout = value; } }
     public override IAsyncResult BeginRead(byte[] buffer, int offset, int count, AsyncCallback callback, object state)
     {
         throw new System.IO.IOException(StringDecoder.Decode(-696395873));
@@ -38,7 +38,7 @@ sealed class TransformWriteStream : System.IO.Stream
             if (!_disposed)
             {
                 base.Dispose(disposing);
-                _asr.Close();
+                _helper.Close();
                 _disposed = true;
             }
         }
@@ -57,7 +57,7 @@ sealed class TransformWriteStream : System.IO.Stream
     }
     public override void Flush()
     {
-        _asr.Flush();
+        _helper.Flush();
     }
     public override int Read(byte[] buffer, int offset, int count)
     {
@@ -104,7 +104,7 @@ sealed class TransformWriteStream : System.IO.Stream
             throw new ArgumentOutOfRangeException(StringDecoder.Decode(-696395968));
         }
 
-        _asr.Write(buffer, offset, count);
+        _helper.Write(buffer, offset, count);
     }
     /// <summary>
     /// Wraps the byte in a one-element array so it goes through the same checks as Write.
@@ -173,27 +173,27 @@ static class StringCipher
 
 struct BlockTransformer
 {
-    BigNumber _key;
-    BigNumber _moduleValue;
+    BigNumber _modulus;
+    BigNumber _reductionConstant;
 
-    public BlockTransformer(BigNumber key, BigNumber moduleValue)
+    public BlockTransformer(BigNumber modulus, BigNumber reductionConstant)
     {
-        _key = key.Duplicate();
-        _moduleValue = moduleValue.Duplicate();
+        _modulus = modulus.Duplicate();
+        _reductionConstant = reductionConstant.Duplicate();
     }
 
     /// <summary>
-    /// The random buffer holds 8 bytes per digit of _key and is brought into range with Reduce. A
-    /// key with no digits gives zero instead of throwing.
+    /// The random buffer holds 8 bytes per digit of _modulus and is brought into range with Reduce.
+    /// A modulus with no digits gives zero instead of throwing.
     /// </summary>
     public BigNumber GenerateRandom()
     {
         BigNumber result = new BigNumber(0U);
-        int radix = _key.DigitCount();
-        if (radix > 0)
+        int digitCount = _modulus.DigitCount();
+        if (digitCount > 0)
         {
             RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
-            byte[] bytes = new byte[8 * radix];
+            byte[] bytes = new byte[8 * digitCount];
             rng.GetBytes(bytes);
             rng.Dispose();
             BigNumber random = new BigNumber(bytes, true);
@@ -209,80 +209,79 @@ struct BlockTransformer
     public BigNumber ModularExponent(BigNumber number, BigNumber exponent)
     {
         BigNumber result = new BigNumber(1U);
-        var num = number.Duplicate();
-        int num2 = 0;
-        bool flag = exponent.BitLength() > 0;
-        while (flag)
+        var power = number.Duplicate();
+        int bit = 0;
+        bool moreBits = exponent.BitLength() > 0;
+        while (moreBits)
         {
-            if (exponent.GetBit(num2))
+            if (exponent.GetBit(bit))
             {
-                result = MultiplyMod(result, num);
+                result = MultiplyMod(result, power);
             }
-            num2++;
-            flag = (num2 < exponent.BitLength());
+            bit++;
+            moreBits = (bit < exponent.BitLength());
             // The squaring is skipped after the top bit because it would never be used.
-            if (flag)
+            if (moreBits)
             {
-                SquareInPlace(ref num);
+                SquareInPlace(ref power);
             }
         }
         return result;
     }
 
     /// <summary>
-    /// Reduces value modulo _key using the precomputed _moduleValue. It requires value to have at
-    /// most twice as many digits as _key, and throws when _key has no digits.
+    /// Reduces value modulo _modulus using the precomputed _reductionConstant. It requires value to
+    /// have at most twice as many digits as _modulus, and throws when _modulus has no digits.
     /// </summary>
     public BigNumber Reduce(BigNumber value)
     {
-        int valueLen = _key.DigitCount();
-        if (valueLen <= 0)
+        int modulusLength = _modulus.DigitCount();
+        if (modulusLength <= 0)
         {
             throw new SolleLio.Security.ModuloArithmeticException();
         }
-        if (value.DigitCount() > 2 * valueLen)
+        if (value.DigitCount() > 2 * modulusLength)
         {
             throw new SolleLio.Security.ModuloArithmeticException();
         }
-        BigNumber lval = value.Duplicate();
-        lval.RemoveLowDigits(valueLen - 1);
-        BigNumber lvalMulRval = lval * _moduleValue;
-        lvalMulRval.RemoveLowDigits(valueLen + 1);
+        BigNumber high = value.Duplicate();
+        high.RemoveLowDigits(modulusLength - 1);
+        BigNumber quotient = high * _reductionConstant;
+        quotient.RemoveLowDigits(modulusLength + 1);
         BigNumber low = value.Duplicate();
-        low.Truncate(valueLen + 1);
-        BigNumber product = lvalMulRval * _key;
-        product.Truncate(valueLen + 1);
+        low.Truncate(modulusLength + 1);
+        BigNumber product = quotient * _modulus;
+        product.Truncate(modulusLength + 1);
 
         BigNumber result;
         // If low is below product, the difference wrapped around b^(k+1): the result is then
         // b^(k+1) - (product - low).
-        var flag = low.SubtractIfGreaterOrEqual(product);
-        if (flag)
+        var subtracted = low.SubtractIfGreaterOrEqual(product);
+        if (subtracted)
         {
             result = low.Duplicate();
         }
         else
         {
             product.SubtractIfGreaterOrEqual(low);
-            uint[] wrap = new uint[valueLen + 2];
-            wrap[valueLen + 1] = 1;
+            uint[] wrap = new uint[modulusLength + 2];
+            wrap[modulusLength + 1] = 1;
             result = new BigNumber(wrap);
             result.SubtractIfGreaterOrEqual(product);
         }
-        bool flag2 = true;
-        // Repeated subtraction brings the result below _key.
-        while (flag2)
+        bool aboveModulus = true;
+        // Repeated subtraction brings the result below _modulus.
+        while (aboveModulus)
         {
-            flag2 = result.SubtractIfGreaterOrEqual(_key);
+            aboveModulus = result.SubtractIfGreaterOrEqual(_modulus);
         }
         return result;
     }
 
     /// <summary>
-    /// Despite the name, this returns the absolute difference: the smaller argument is subtracted
-    /// from the larger.
+    /// Returns the absolute difference: the smaller argument is subtracted from the larger.
     /// </summary>
-    public BigNumber SelectSmaller(BigNumber first, BigNumber second)
+    public BigNumber AbsoluteDifference(BigNumber first, BigNumber second)
     {
         BigNumber result = first.Duplicate();
         bool left = result.SubtractIfGreaterOrEqual(second);
@@ -296,14 +295,11 @@ struct BlockTransformer
 
     public BigNumber MultiplyMod(BigNumber l, BigNumber r)
     {
-        BigNumber lval = l * r;
-        BigNumber lvalMulRval = this.Reduce(lval);
-        return lvalMulRval;
+        return this.Reduce(l * r);
     }
 
-    public void SquareInPlace(ref BigNumber num)
+    public void SquareInPlace(ref BigNumber value)
     {
-        BigNumber nval = MultiplyMod(num, num);
-        num = nval;
+        value = MultiplyMod(value, value);
     }
 }

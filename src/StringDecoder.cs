@@ -10,9 +10,4 @@ internal static class StringDecoder
     {
         return id.ToString(CultureInfo.InvariantCulture);
     }
-
-    public static string acu(int id)
-    {
-        return Decode(id);
-    }
 }

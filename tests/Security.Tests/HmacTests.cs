@@ -22,7 +22,7 @@ namespace Security.Tests
 			// Hashing the first bytes of a longer array gives the hash of those bytes alone.
 			Sha256Hasher hasher = new Sha256Hasher();
 			Sha256State state = new Sha256State();
-			hasher.ProcessBlock(KeyTables.EncodeKey(key), 0x36, new CryptoTables().GetTableByName(StringDecoder.acu(-696396423)), state);
+			hasher.ProcessBlock(KeyTables.EncodeKey(key), 0x36, new CryptoTables().GetTableByName(StringDecoder.Decode(-696396423)), state);
 			Assert.Equal(hasher.ComputeHash(state, new byte[10], 10), hasher.ComputeHash(state, new byte[100], 10));
 		}
 
@@ -30,7 +30,7 @@ namespace Security.Tests
 		public void HasherRefusesAWrongKeyLengthAndAnUnpreparedState()
 		{
 			Sha256Hasher hasher = new Sha256Hasher();
-			HashState tables = new CryptoTables().GetTableByName(StringDecoder.acu(-696396423));
+			HashState tables = new CryptoTables().GetTableByName(StringDecoder.Decode(-696396423));
 			Assert.Throws<ArgumentException>(() => hasher.ProcessBlock(new byte[31], 0x36, tables, new Sha256State()));
 			Assert.Throws<ArgumentException>(() => hasher.ComputeHash(new Sha256State(), new byte[4], 4));
 		}

@@ -11,9 +11,9 @@ namespace Security.Tests
 		public void BothSidesGetTheSameDigestAndAThirdPartyAnother()
 		{
 			BigNumber first = new BigNumber(), second = new BigNumber(), third = new BigNumber();
-			byte[] firstValue = CryptoUtils.UnwrapBlock(ref first);
-			byte[] secondValue = CryptoUtils.UnwrapBlock(ref second);
-			CryptoUtils.UnwrapBlock(ref third);
+			byte[] firstValue = CryptoUtils.CreateAgreementValue(ref first);
+			byte[] secondValue = CryptoUtils.CreateAgreementValue(ref second);
+			CryptoUtils.CreateAgreementValue(ref third);
 			byte[] digest = CryptoUtils.ComputeDigest(secondValue, first);
 			Assert.Equal(32, digest.Length);
 			Assert.Equal(digest, CryptoUtils.ComputeDigest(firstValue, second));

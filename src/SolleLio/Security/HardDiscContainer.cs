@@ -268,8 +268,8 @@ namespace SolleLio.Security
 				aes.Mode = CipherMode.CBC;
 				ICryptoTransform encryptor = aes.CreateEncryptor();
 				csWrite = new CryptoStream(fsWrite, encryptor, CryptoStreamMode.Write);
-				BinaryFormatter bfRead = new BinaryFormatter();
-				bfRead.Serialize(csWrite, objectToStore);
+				BinaryFormatter bfWrite = new BinaryFormatter();
+				bfWrite.Serialize(csWrite, objectToStore);
 				bRet = true;
 			}
 			catch

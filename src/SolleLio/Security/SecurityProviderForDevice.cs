@@ -96,7 +96,7 @@ namespace SolleLio.Security
 		/// </summary>
 		protected XNode CreateMessage(UserSessionTicket ticket)
 		{
-			byte[] value = CryptoUtils.UnwrapBlock(ref this._secret);
+			byte[] value = CryptoUtils.CreateAgreementValue(ref this._secret);
 			XElement message = new XElement("DeviceHandshake", new XElement("DeviceId", this._localWebId), new XElement("TicketId", ticket.Identifier), new XElement("Value", Convert.ToBase64String(value)));
 			message.Add(new XElement("Hmac", Convert.ToBase64String(ComputeMessageHmac(message, ticket))));
 			return message;
