@@ -62,11 +62,11 @@ using System.IO;
 
 		
 		public static int AddPadding(ref System.Collections.ArrayList data) {
-			byte padLength = (byte)(16 - (byte)(data.Count % 16));
+			byte padLength = (byte)(16 - data.Count % 16);
 			byte[] padding = new byte[padLength];
 			
 			for (int index = 0; index < (padLength - 1); index++) {
-				System.Buffer.SetByte(padding, index, (byte)0);
+				System.Buffer.SetByte(padding, index, 0);
 			}
 			System.Buffer.SetByte(padding, (padLength - 1), padLength);
 			data.AddRange(padding);

@@ -124,7 +124,7 @@ namespace SolleLio.Security
 			for (int jj = 0; jj < encKey.Length; jj++)
 			{
 				char cValue = encKey[jj];
-				int iAscii = (int)cValue;
+				int iAscii = cValue;
 				// Only the low 8 bits of each char count; for example characters 0x141 and 0x41
 				// give the same byte.
 				iAscii %= 256;
@@ -391,7 +391,7 @@ namespace SolleLio.Security
 			bool bRet = false;
 			if (obj is HardDiscContainer.ContainerBase)
 			{
-				bRet = (((HardDiscContainer.ContainerBase)obj)._version == (long)2);
+				bRet = (((HardDiscContainer.ContainerBase)obj)._version == 2);
 			}
 			return bRet;
 		}
