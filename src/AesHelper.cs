@@ -16,7 +16,6 @@ using System.IO;
 			System.IO.MemoryStream output = null;
 			System.Security.Cryptography.CryptoStream cryptoStream = null;
 
-			byte[] result;
 			try {
 				transform = aes.CreateDecryptor(aes.Key, aes.IV);
 				output = new System.IO.MemoryStream();
@@ -31,8 +30,7 @@ using System.IO;
 					output.Close();
 				}
 			}
-			result = output.ToArray();
-			return result;
+			return output.ToArray();
 		}
 
 		
@@ -41,7 +39,6 @@ using System.IO;
 			System.IO.MemoryStream output = null;
 			System.Security.Cryptography.CryptoStream cryptoStream = null;
 
-			byte[] result;
 			try {
 				transform = aes.CreateEncryptor(aes.Key, aes.IV);
 				output = new System.IO.MemoryStream();
@@ -56,8 +53,7 @@ using System.IO;
 					output.Close();
 				}
 			}
-			result = output.ToArray();
-			return result;
+			return output.ToArray();
 		}
 
 		

@@ -7,13 +7,11 @@ using System.Linq;
 		#endregion
 
 		public BigNumber(uint value = 0u) {
-			uint[] digits = new uint[] { value };
-
 			if (0 == value) {
 				_digits = new uint[0];
 			}
 			else {
-				_digits = digits;
+				_digits = new uint[] { value };
 			}
 		}
 		
@@ -183,9 +181,7 @@ using System.Linq;
 
 		
 		public static bool operator <=(BigNumber left, BigNumber right) {
-			BigNumber other = right;
-
-			return other >= left;
+			return right >= left;
 		}
 		#endregion endof operators
 

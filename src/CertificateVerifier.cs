@@ -15,7 +15,9 @@ internal static class CertificateVerifier
 
     static CertificateVerifier()
     {
-        byte[] certificateData = new byte[]
+        // Must stay XorFold-encoded. Replacing this with a plain certificate would make
+        // GetExpiryDate parse garbage.
+        encodedCertificate = new byte[]
         {
             45, 17, 1, 251, 24, 13, 33,
             245, 58, 213, 181, 71, 194, 251, 158, 11, 0, 60, 44, 214, 53, 79, 100, 178, 115, 155, 149, 4, 135,
@@ -88,10 +90,9 @@ internal static class CertificateVerifier
             154, 75, 166, 215, 178, 96, 30, 106, 48, 154, 70, 2, 123, 163, 58, 222, 223, 5, 226, 247, 241, 37,
             76, 62, 121, 220, 15, 65, 58, 247, 127, 243, 242, 40, 207, 218, 252, 47
         };
-        // Must stay XorFold-encoded. Replacing this with a plain certificate would make
-        // GetExpiryDate parse garbage.
-        encodedCertificate = certificateData;
-        byte[] modulusData = new byte[]
+        // Its byte length sets the width of the decrypted block in VerifySignature, so a key of
+        // another size changes that block too.
+        modulus = new byte[]
         {
             31, 241, 163, 27, 159, 111, 48, 135,
             161, 195, 60, 29, 212, 124, 202, 191, 209, 174, 18, 57, 188, 236, 201, 186, 137, 188, 97, 201,
@@ -107,15 +108,11 @@ internal static class CertificateVerifier
             159, 137, 154, 87, 81, 74, 195, 129, 95, 164, 252, 195, 252, 219, 224, 44, 35, 246, 196, 119, 90,
             45, 33, 52, 137, 234, 103, 163, 36, 95, 9, 243, 164, 55, 220, 131, 216, 0
         };
-        // Its byte length sets the width of the decrypted block in VerifySignature, so a key of
-        // another size changes that block too.
-        modulus = modulusData;
         // Bytes 01 00 01, big-endian, give 65537. The middle byte stays 0 from array
         // initialisation.
-        byte[] exponentData = new byte[3];
-        exponentData[0] = 1;
-        exponentData[2] = 1;
-        exponent = exponentData;
+        exponent = new byte[3];
+        exponent[0] = 1;
+        exponent[2] = 1;
         reductionConstant = new byte[]
         {
             215, 172, 38, 152, 147, 125, 192, 98, 200,

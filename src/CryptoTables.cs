@@ -11,8 +11,8 @@ internal sealed class CryptoTables
         // past 36 keep these zeroed arrays.
         for (uint index = 0; index < Sha256Hasher.TableCount; index++)
         {
-            tables[index] = new uint[16][];
-            for (uint i = 0; i < 16; i++)
+            tables[index] = new uint[Sha256Hasher.PairCount][];
+            for (uint i = 0; i < Sha256Hasher.PairCount; i++)
                 tables[index][i] = new uint[4];
         }
         // Array assignment shares the static tables by reference, so writes through the HashState

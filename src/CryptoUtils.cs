@@ -28,7 +28,7 @@ internal sealed class CryptoUtils
     {
         // The 2048-bit MODP group with 256-bit prime-order subgroup of RFC 5114, section 2.3, all
         // little-endian: the modulus p, its subgroup order q (top byte 0) and the generator g.
-        byte[] primaryModulus = new byte[256]
+        CryptoUtils.PrimaryModulus = new byte[256]
         {
             151, 21, 26, 30, 233, 74, 9, 219, 202, 9, 239, 215, 250, 119, 56, 105, 95, 113, 17, 110,
             39, 210, 22, 97, 18, 175, 152, 193, 48, 67, 181, 164, 3, 65, 1, 215, 117, 99, 242, 117,
@@ -44,12 +44,12 @@ internal sealed class CryptoUtils
             241, 248, 13, 224, 0, 59, 94, 67, 212, 238, 44, 93, 242, 208, 13, 102, 8, 246, 238, 140,
             153, 89, 25, 101, 156, 209, 187, 255, 60, 102, 182, 180, 29, 230, 168, 135
         };
-        byte[] secondaryModulus = new byte[33]
+        CryptoUtils.SecondaryModulus = new byte[33]
         {
             211, 251, 245, 100, 254, 176, 8, 163, 11, 117, 179, 30, 125, 164, 177, 153, 162, 157, 18, 64,
             118, 153, 71, 180, 151, 160, 9, 167, 66, 54, 248, 140, 0
         };
-        byte[] primaryBase = new byte[256]
+        CryptoUtils.PrimaryBase = new byte[256]
         {
             89, 22, 196, 108, 15, 76, 75, 102, 130, 197, 152, 239, 207, 39, 35, 94, 81, 84, 121, 212,
             72, 209, 71, 214, 248, 14, 240, 144, 132, 7, 99, 47, 195, 70, 178, 29, 61, 82, 75, 24,
@@ -65,9 +65,6 @@ internal sealed class CryptoUtils
             80, 193, 219, 16, 37, 161, 11, 26, 58, 121, 244, 7, 84, 32, 239, 33, 143, 177, 167, 76,
             72, 189, 237, 96, 102, 80, 119, 46, 11, 77, 19, 115, 155, 44, 179, 63
         };
-        CryptoUtils.PrimaryModulus = primaryModulus;
-        CryptoUtils.SecondaryModulus = secondaryModulus;
-        CryptoUtils.PrimaryBase = primaryBase;
         // The constants that BlockTransformer.Reduce expects: floor(2^4096 / p) and floor(2^512 / q).
         CryptoUtils.PrimaryParameter = new byte[257]
         {
@@ -117,7 +114,6 @@ internal sealed class CryptoUtils
     /// </summary>
     public static byte[] CreateAgreementValue(ref BigNumber value)
     {
-        byte[] result = null;
         // The ref argument is overwritten, so the caller keeps the secret for the later
         // ComputeDigest call.
         BigNumber secondaryModulus = new BigNumber(CryptoUtils.SecondaryModulus, true);
@@ -128,8 +124,7 @@ internal sealed class CryptoUtils
         BigNumber primaryParameter = new BigNumber(CryptoUtils.PrimaryParameter, true);
         BlockTransformer primaryTransformer = new BlockTransformer(primaryModulus, primaryParameter);
         BigNumber primaryBase = new BigNumber(CryptoUtils.PrimaryBase, true);
-        result = primaryTransformer.ModularExponent(primaryBase, value).ToBytesBigEndian(CryptoUtils.PrimaryModulus.Length);
-        return result;
+        return primaryTransformer.ModularExponent(primaryBase, value).ToBytesBigEndian(CryptoUtils.PrimaryModulus.Length);
     }
 
     /// <summary>
@@ -146,8 +141,7 @@ internal sealed class CryptoUtils
         BigNumber input = new BigNumber(data, false);
         SHA256 sha = new SHA256Managed();
         BigNumber transformed = transformer.ModularExponent(input, value);
-        byte[] result = sha.ComputeHash(transformed.ToBytesBigEndian(CryptoUtils.PrimaryModulus.Length));
-        return result;
+        return sha.ComputeHash(transformed.ToBytesBigEndian(CryptoUtils.PrimaryModulus.Length));
     }
 
     /// <summary>
@@ -157,8 +151,7 @@ internal sealed class CryptoUtils
     {
         HMACSHA256 hmac = new HMACSHA256(key);
         byte[] bytes = (byte[])data.ToArray(typeof(byte));
-        byte[] hash = hmac.ComputeHash(bytes);
-        return hash;
+        return hmac.ComputeHash(bytes);
     }
 
     /// <summary>

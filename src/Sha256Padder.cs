@@ -5,8 +5,7 @@ internal class Sha256Padder
         // Bits needed = message bits + one marker bit + 64 length bits, rounded up to 512-bit
         // blocks. 55 bytes give 505 bits, so 64 bytes. 56 bytes give 513 bits, so 128 bytes.
         double blocks = (length * 8 + 1 + 64) / 512.0;
-        uint paddedLength = (uint)(System.Math.Ceiling(blocks) * 64);
-        return paddedLength;
+        return (uint)(System.Math.Ceiling(blocks) * 64);
     }
     /// <summary>
     /// The padded size comes from length, not from the whole array. count adds that many earlier

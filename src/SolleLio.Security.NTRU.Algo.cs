@@ -196,8 +196,7 @@ struct BlockTransformer
             byte[] bytes = new byte[8 * digitCount];
             rng.GetBytes(bytes);
             rng.Dispose();
-            BigNumber random = new BigNumber(bytes, true);
-            result = Reduce(random);
+            result = Reduce(new BigNumber(bytes, true));
         }
         return result;
     }

@@ -373,14 +373,12 @@ namespace SolleLio.Security
 
 		private string GetTruncHdcFilename(string key)
 		{
-			string trunc = key + this._keyFileSuffix + ".dat";
-			return trunc;
+			return key + this._keyFileSuffix + ".dat";
 		}
 
 		private string GetFullFilePathForContainer(string key)
 		{
-			string full = GetConfigFolderForApp() + GetTruncHdcFilename(key);
-			return full;
+			return GetConfigFolderForApp() + GetTruncHdcFilename(key);
 		}
 
 		/// <summary>
